@@ -24,7 +24,6 @@ public class UIBeginButton : MonoBehaviour {
     }
     public void OnclickReact()
     {
-        firstDate = 1;
         if (firstDate == 2)
         {
             touchChoose.SetActive(true);

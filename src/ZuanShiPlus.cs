@@ -4,7 +4,7 @@ public class ZuanShiPlus : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider other){
 		if(other.gameObject.tag.CompareTo("PlayerRun") == 0){
-			DataCost.instance.all_ZuanShi_Num ++;
+			DataCost.instance.this_ZuanShi_Num ++;
 			RunPoolingSystem.Instance.RemoveInsObjOutofPool(transform.parent.gameObject);
 			ObstaclIns.Instance.xiandouInNow.Remove(transform.parent.gameObject);//去掉加分道具
             if(ObstaclIns.Instance.xiandouInNow.Contains(transform.parent.gameObject)){
