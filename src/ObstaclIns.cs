@@ -327,9 +327,8 @@ public class ObstaclIns : MonoBehaviour
             }
 
             randomxiandourate = UnityEngine.Random.Range(0.0f, 1.0f);
-            // A gem appears only when the roll falls between 0.7 and the skill rate, so a rate at
-            // or below 0.7 never spawns gems.
-            if (randomxiandourate > 0.7f && randomxiandourate < JiNengDate.instance.baoshinowRate[JiNengDate.instance.rightNowJiNengDengji[1]])
+            // A gem appears when the roll falls below the skill's gem rate.
+            if (randomxiandourate < JiNengDate.instance.baoshinowRate[JiNengDate.instance.rightNowJiNengDengji[1]])
             {
                 zuanshiObjTemp = RunPoolingSystem.Instance.PutInsObjIntoPool(RunPoolingSystem.Instance.zuanshiObj, pathTrans[beginIndex].position, Quaternion.identity);
                 zuanshiObjTemp.transform.rotation = Quaternion.LookRotation(lookVec);
