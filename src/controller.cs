@@ -357,8 +357,8 @@ public class controller : MonoBehaviour {
 				pointObj2.transform.localScale = Vector3.one;
 				
 				pointObj2.SetActive(true);
+				fuhuoActiveFalseByMeiyouInfo |= fuhuo.activeSelf;
 				fuhuo.SetActive(false);
-				fuhuoActiveFalseByMeiyouInfo = true;
 				
 				if(action == ACTION_PRESSED)
 				{

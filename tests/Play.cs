@@ -13,6 +13,23 @@ public static class Play
         Host.Load(level);
     }
 
+    /// <summary>Level 2 with touch control already chosen, and a run started from the menu.</summary>
+    public static void Run()
+    {
+        Levels.Register();
+        Host.Reset();
+        PlayerPrefs.SetInt("control_CunChu_Num", 1);
+        Host.Load(2);
+        Do("wait 0.1", "click UI/Menu/Begin", "wait 0.5");
+    }
+
+    /// <summary>A copy of the prefab placed so that its trigger child sits on the runner.</summary>
+    public static GameObject AtRunner(GameObject prefab)
+    {
+        Vector3 at = GameObject.FindWithTag("PlayerRun").transform.position - new Vector3(0, Levels.TubeRadius, 0);
+        return RunPoolingSystem.Instance.PutInsObjIntoPool(prefab, at, Quaternion.identity);
+    }
+
     public static void Do(params string[] commands)
     {
         foreach (string command in commands) Program.Run(command);

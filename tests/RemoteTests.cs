@@ -1,0 +1,65 @@
+using UnityEngine;
+using Xunit;
+
+public class RemoteTests
+{
+    static controller Remote { get { return Program.Find("Controller").GetComponent<controller>(); } }
+
+    [Fact]
+    public void TheRemoteMovesThroughTheMenuAndTheShopAndBuys()
+    {
+        Levels.Register();
+        Host.Reset();
+        PlayerPrefs.SetInt("xiandouCost", 10000);
+        Host.Load(2);
+        Play.Do("wait 0.1");
+        Assert.Equal("Begin", Remote.pointObj.transform.parent.name);
+        Play.Do("remote 22");
+        Assert.Equal("Shop", Remote.pointObj.transform.parent.name);
+        Play.Do("remote 99", "wait 0.5");
+        Assert.True(Play.Shown("UI/Shop"));
+        Play.Do("remote 20");
+        Assert.Equal("1", Remote.pointObj2.transform.parent.name);
+        Play.Do("remote 97");
+        Assert.Equal("1", Play.Text("UI/Shop/Items/1/Count"));
+        for (int i = 0; i < 6; i++) Play.Do("remote 22");
+        Assert.Equal("Back", Remote.pointObj.transform.parent.name);
+        Play.Do("remote 99", "wait 0.5");
+        Assert.False(Play.Shown("UI/Shop"));
+        Assert.Equal("Begin", Remote.pointObj.transform.parent.name);
+    }
+
+    [Fact]
+    public void SelectOpensTheExitDialogWhichPausesUnlessAPurchaseIsPending()
+    {
+        Play.Level(2);
+        Play.Do("wait 0.1", "remote 109");
+        Assert.True(Play.Shown("UI/Exit"));
+        Assert.Equal(0, Time.timeScale);
+        Play.Do("remote 21");
+        Assert.Equal("Stay", Remote.pointObj.transform.parent.name);
+        Play.Do("remote 99");
+        Assert.False(Play.Shown("UI/Exit"));
+        Assert.Equal(1, Time.timeScale);
+        Assert.False(Host.quitting);
+
+        NibiruPay.instance.BuyThings(0);
+        Play.Do("remote 109");
+        Assert.False(Play.Shown("UI/Exit"));
+        Play.Do("remote 109");
+        Assert.True(Play.Shown("UI/Exit"));
+    }
+
+    [Fact]
+    public void XOnTheReviveObjectRevives()
+    {
+        Play.Run();
+        GameObject ring = Play.AtRunner(RunPoolingSystem.Instance.inObjsShuZu[0].insObjs[0]);
+        Play.Do("wait 0.1");
+        RunPoolingSystem.Instance.RemoveInsObjOutofPool(ring);
+        Assert.Equal("Revive", Remote.pointObj.transform.parent.name);
+        Play.Do("remote 99", "wait 0.5");
+        Assert.Equal(GameStateControl.GameState.gameRunning, GameStateControl.Instance.mGameState);
+        Assert.Equal(4, DataCost.instance.all_ZuanShi_Num);
+    }
+}
