@@ -218,6 +218,7 @@ public static class Levels
         ChouJiangButton lotteryButton = Button<ChouJiangButton>("Lottery", menu);
         SheZhiButtonControl settingsButton = Button<SheZhiButtonControl>("Settings", menu);
         JuQingButton storyButton = Button<JuQingButton>("Story", menu);
+        Button<FanhuBegi>("Back", menu);
         cost.xiandouShowGUI = Label("Beans", menu);
         cost.zuanshiShowGUI = Label("Diamonds", menu);
         menuPanels.beginButton = menu;

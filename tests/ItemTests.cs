@@ -5,12 +5,7 @@ public class ItemTests
 {
     static void RunWithItems(string counts)
     {
-        Levels.Register();
-        Host.Reset();
-        PlayerPrefs.SetString("daoju_CunChu_Num", counts);
-        PlayerPrefs.SetInt("control_CunChu_Num", 1);
-        Host.Load(2);
-        Play.Do("wait 0.1", "click UI/Menu/Begin", "wait 0.5");
+        Play.Run("daoju_CunChu_Num=" + counts);
     }
 
     static void Bean()

@@ -5,10 +5,7 @@ public class LotteryTests
 {
     static void OpenLottery(int beans)
     {
-        Levels.Register();
-        Host.Reset();
-        PlayerPrefs.SetInt("xiandouCost", beans);
-        Host.Load(2);
+        Play.Level(2, "xiandouCost=" + beans);
         Play.Do("wait 0.1", "click UI/Menu/Lottery", "wait 0.5");
         Assert.True(Play.Shown("UI/Lottery"));
         Assert.Equal(GameStateControl.GameState.gameChoujiang, GameStateControl.Instance.mGameState);

@@ -6,20 +6,25 @@ using Xunit;
 /// <summary>Builds a fresh level with the example's own builders and drives it as the host does.</summary>
 public static class Play
 {
-    public static void Level(int level)
+    /// <summary>A fresh world that loads the level over saved prefs given as "key=value".</summary>
+    public static void Level(int level, params string[] prefs)
     {
         Levels.Register();
         Host.Reset();
+        foreach (string pref in prefs)
+        {
+            string[] pair = pref.Split('=');
+            int number;
+            if (int.TryParse(pair[1], out number)) PlayerPrefs.SetInt(pair[0], number);
+            else PlayerPrefs.SetString(pair[0], pair[1]);
+        }
         Host.Load(level);
     }
 
     /// <summary>Level 2 with touch control already chosen, and a run started from the menu.</summary>
-    public static void Run()
+    public static void Run(params string[] prefs)
     {
-        Levels.Register();
-        Host.Reset();
-        PlayerPrefs.SetInt("control_CunChu_Num", 1);
-        Host.Load(2);
+        Level(2, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Append(prefs, "control_CunChu_Num=1")));
         Do("wait 0.1", "click UI/Menu/Begin", "wait 0.5");
     }
 

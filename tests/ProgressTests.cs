@@ -6,12 +6,8 @@ public class ProgressTests
     [Fact]
     public void AnAchievementWonAtTheEndOfARunRaisesTheMultiplierOnceAndShowsOnItsScreen()
     {
-        Levels.Register();
-        Host.Reset();
-        PlayerPrefs.SetString("runZhuangTaiStr", "1_0_0_0_0_0_49990_0_0_0");
-        PlayerPrefs.SetInt("control_CunChu_Num", 1);
-        Host.Load(2);
-        Play.Do("wait 0.1", "click UI/Menu/Begin", "wait 2");
+        Play.Run("runZhuangTaiStr=1_0_0_0_0_0_49990_0_0_0");
+        Play.Do("wait 1.5");
         Play.AtRunner(RunPoolingSystem.Instance.inObjsShuZu[0].insObjs[0]);
         Play.Do("wait 4");
         Assert.Equal("1_0_0_0_0_0_0_0_0_0_0_0_0_0_0_0", PlayerPrefs.GetString("tiaoZhanJudge"));

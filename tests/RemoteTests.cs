@@ -8,10 +8,7 @@ public class RemoteTests
     [Fact]
     public void TheRemoteMovesThroughTheMenuAndTheShopAndBuys()
     {
-        Levels.Register();
-        Host.Reset();
-        PlayerPrefs.SetInt("xiandouCost", 10000);
-        Host.Load(2);
+        Play.Level(2, "xiandouCost=10000");
         Play.Do("wait 0.1");
         Assert.Equal("Begin", Remote.pointObj.transform.parent.name);
         Play.Do("remote 22");

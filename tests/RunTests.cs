@@ -41,12 +41,7 @@ public class RunTests
     [Fact]
     public void DistanceAndScoreGrowWithTimeAndTheScoreIsMultiplied()
     {
-        Levels.Register();
-        Host.Reset();
-        PlayerPrefs.SetInt("beishu_CunChu_Num", 3);
-        PlayerPrefs.SetInt("control_CunChu_Num", 1);
-        Host.Load(2);
-        Play.Do("wait 0.1", "click UI/Menu/Begin", "wait 0.5");
+        Play.Run("beishu_CunChu_Num=3");
         ObstaclIns.Instance.showTengMan = false;
         Play.Do("wait 10");
         int mishu = FenshuData.instance.this_Mishu;
@@ -145,12 +140,7 @@ public class RunTests
     [Fact]
     public void ReviveWithoutDiamondsFreezesTimeUntilTheBuyPromptCloses()
     {
-        Levels.Register();
-        Host.Reset();
-        PlayerPrefs.SetInt("zuanshiCost", 0);
-        PlayerPrefs.SetInt("control_CunChu_Num", 1);
-        Host.Load(2);
-        Play.Do("wait 0.1", "click UI/Menu/Begin", "wait 0.5");
+        Play.Run("zuanshiCost=0");
         EndRun();
         Play.Do("click UI/Revive", "wait 0.5");
         Assert.Equal(0, Time.timeScale);
@@ -201,6 +191,9 @@ public class RunTests
         Assert.Equal(1, Time.timeScale);
         Assert.False(Play.Shown("UI/PausePanel"));
         Assert.InRange(FenshuData.instance.this_Mishu - mishu, 8, 12);
+        Play.Do("click UI/Pause", "wait 0.5", "click UI/PausePanel/Back");
+        Assert.Equal(1, Time.timeScale);
+        Assert.True(Play.Shown("UI/Menu"));
     }
 
     [Fact]

@@ -6,18 +6,17 @@ public class ShopTests
     /// <summary>Level 2 with the given bean total saved, and the shop opened from the menu.</summary>
     static void OpenShop(int beans)
     {
-        Levels.Register();
-        Host.Reset();
-        PlayerPrefs.SetInt("xiandouCost", beans);
-        Host.Load(2);
+        Play.Level(2, "xiandouCost=" + beans);
         Play.Do("wait 0.1", "click UI/Menu/Shop", "wait 0.5");
         Assert.True(Play.Shown("UI/Shop"));
     }
 
     [Fact]
-    public void AnItemCostingTheWholeBalanceIsBoughtAndALaterLoadSeesIt()
+    public void AnItemCostingTheWholeBalanceIsBoughtAndALaterStartSeesIt()
     {
+        string file = System.IO.Path.GetTempFileName();
         OpenShop(5000);
+        Host.UsePrefsFile(file);
         Play.Do("click UI/Shop/Items/0");
         Assert.Equal("1", Play.Text("UI/Shop/Items/0/Count"));
         Assert.Equal(0, PlayerPrefs.GetInt("xiandouCost"));
@@ -26,11 +25,13 @@ public class ShopTests
         Assert.True(Play.Shown("UI/NotEnough"));
         Assert.False(Play.Shown("UI/Shop/Items"));
 
+        Host.UsePrefsFile(file);
         Host.Load(2);
         Play.Do("wait 0.1");
         Assert.Equal("0", Play.Text("UI/Menu/Beans"));
         Play.Do("click UI/Menu/Shop", "wait 0.5");
         Assert.Equal("1", Play.Text("UI/Shop/Items/0/Count"));
+        System.IO.File.Delete(file);
     }
 
     [Fact]

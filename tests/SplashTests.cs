@@ -12,6 +12,8 @@ public class SplashTests
         Play.Do("remote 97", "wait 1");
         Assert.Equal(2, Application.loadedLevel);
         Assert.Equal("3000", Play.Text("UI/Menu/Beans"));
+        Play.Do("click UI/Menu/Back");
+        Assert.Equal(1, Application.loadedLevel);
     }
 
     [Fact]

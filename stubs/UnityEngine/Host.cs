@@ -32,7 +32,7 @@ namespace UnityEngine
         internal static readonly List<Pending> coroutines = new List<Pending>();
         static HashSet<(SphereCollider, SphereCollider)> pairs = new HashSet<(SphereCollider, SphereCollider)>();
         static readonly Dictionary<int, Action> levels = new Dictionary<int, Action>();
-        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+        static readonly Dictionary<(Type, string), (MethodInfo, bool)> methods = new Dictionary<(Type, string), (MethodInfo, bool)>();
         internal static int loading;
         internal static double now;
         internal static float frameSeconds;
@@ -187,8 +187,8 @@ namespace UnityEngine
 
         static void Meet((SphereCollider a, SphereCollider b) pair, string message)
         {
-            if (Live(pair.a) && Live(pair.b)) pair.a.gameObject.Send(message, pair.b, true);
-            if (Live(pair.a) && Live(pair.b)) pair.b.gameObject.Send(message, pair.a, true);
+            if (Live(pair.a) && Live(pair.b)) pair.a.gameObject.SendMessage(message, pair.b);
+            if (Live(pair.a) && Live(pair.b)) pair.b.gameObject.SendMessage(message, pair.a);
         }
 
         internal static void Added(Component c)
@@ -237,29 +237,31 @@ namespace UnityEngine
         }
 
         /// <summary>Calls the named method of any visibility; what it throws is printed and play goes on.</summary>
-        internal static void Call(MonoBehaviour b, string method, object value = null, bool withValue = false)
+        internal static void Call(MonoBehaviour b, string method, object value = null)
         {
-            MethodInfo m;
+            (MethodInfo m, bool takesValue) found;
             var key = (b.GetType(), method);
-            if (!methods.TryGetValue(key, out m))
+            if (!methods.TryGetValue(key, out found))
             {
+                MethodInfo m = null;
                 for (Type t = b.GetType(); m == null && t != typeof(MonoBehaviour); t = t.BaseType)
                 {
-                    foreach (MethodInfo found in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    foreach (MethodInfo each in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        if (found.Name == method && found.GetParameters().Length <= 1)
+                        if (each.Name == method && each.GetParameters().Length <= 1)
                         {
-                            m = found;
+                            m = each;
                             break;
                         }
                     }
                 }
-                methods[key] = m;
+                found = (m, m != null && m.GetParameters().Length == 1);
+                methods[key] = found;
             }
-            if (m == null) return;
+            if (found.m == null) return;
             try
             {
-                m.Invoke(b, m.GetParameters().Length == 1 ? new[] { value } : null);
+                found.m.Invoke(b, found.takesValue ? new[] { value } : null);
             }
             catch (TargetInvocationException e)
             {

@@ -99,15 +99,14 @@ namespace UnityEngine
         }
 
         /// <summary>Calls the named method, of any visibility, on every MonoBehaviour of this object.</summary>
-        public void SendMessage(string methodName) { Send(methodName, null, false); }
-        public void SendMessage(string methodName, object value) { Send(methodName, value, true); }
+        public void SendMessage(string methodName) { SendMessage(methodName, null); }
 
-        internal void Send(string methodName, object value, bool withValue)
+        public void SendMessage(string methodName, object value)
         {
             foreach (Component c in components.ToArray())
             {
                 MonoBehaviour b = c as MonoBehaviour;
-                if (b != null) Host.Call(b, methodName, value, withValue);
+                if (b != null) Host.Call(b, methodName, value);
             }
         }
 
