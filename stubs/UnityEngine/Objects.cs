@@ -98,11 +98,15 @@ namespace UnityEngine
             return null;
         }
 
-        /// <summary>Calls the named method, of any visibility, on every MonoBehaviour of this object.</summary>
+        /// <summary>
+        /// Calls the named method, of any visibility, on every MonoBehaviour of this object; as in
+        /// Unity, an object inactive in the hierarchy gets no message.
+        /// </summary>
         public void SendMessage(string methodName) { SendMessage(methodName, null); }
 
         public void SendMessage(string methodName, object value)
         {
+            if (!active) return;
             foreach (Component c in components.ToArray())
             {
                 MonoBehaviour b = c as MonoBehaviour;
