@@ -40,8 +40,7 @@ public class ItemTests
         Assert.Equal(1000, SWS.splineMove.Instance.speed);
         Assert.True(Play.Shown("Player/Pet"));
         Assert.False(ObstaclIns.Instance.showTengMan);
-        Play.AtRunner(RunPoolingSystem.Instance.inObjsShuZu[0].insObjs[0]);
-        Play.Do("wait 0.1");
+        Play.Ring();
         Assert.Equal(GameStateControl.GameState.gameRunning, GameStateControl.Instance.mGameState);
         Play.Do("wait 11");
         Assert.Equal(360, SWS.splineMove.Instance.speed);
@@ -57,12 +56,10 @@ public class ItemTests
     {
         RunWithItems("0_0_0_0_0_1");
         Play.Do("click UI/Run/Items/5");
-        Play.AtRunner(RunPoolingSystem.Instance.inObjsShuZu[0].insObjs[0]);
-        Play.Do("wait 0.1");
+        Play.Ring();
         Assert.Equal(GameStateControl.GameState.gameRunning, GameStateControl.Instance.mGameState);
         Assert.False(JiNengShow.instance.jinengShow[5]);
-        Play.AtRunner(RunPoolingSystem.Instance.inObjsShuZu[0].insObjs[0]);
-        Play.Do("wait 0.1");
+        Play.Ring();
         Assert.Equal(GameStateControl.GameState.gameOver, GameStateControl.Instance.mGameState);
     }
 

@@ -5,8 +5,7 @@ public class LotteryTests
 {
     static void OpenLottery(int beans)
     {
-        Play.Level(2, "xiandouCost=" + beans);
-        Play.Do("wait 0.1", "click UI/Menu/Lottery", "wait 0.5");
+        Play.Open("Lottery", "xiandouCost=" + beans);
         Assert.True(Play.Shown("UI/Lottery"));
         Assert.Equal(GameStateControl.GameState.gameChoujiang, GameStateControl.Instance.mGameState);
     }

@@ -35,6 +35,21 @@ public static class Play
         return RunPoolingSystem.Instance.PutInsObjIntoPool(prefab, at, Quaternion.identity);
     }
 
+    /// <summary>A ring of the current world on the runner, taken back to the pool once it has hit.</summary>
+    public static void Ring()
+    {
+        GameObject ring = AtRunner(RunPoolingSystem.Instance.inObjsShuZu[ShijiDate.instance.shijieNow].insObjs[0]);
+        Do("wait 0.1");
+        RunPoolingSystem.Instance.RemoveInsObjOutofPool(ring);
+    }
+
+    /// <summary>Level 2 over the given prefs, with a panel opened from the menu's button.</summary>
+    public static void Open(string menuButton, params string[] prefs)
+    {
+        Level(2, prefs);
+        Do("wait 0.1", "click UI/Menu/" + menuButton, "wait 0.5");
+    }
+
     public static void Do(params string[] commands)
     {
         foreach (string command in commands) Program.Run(command);

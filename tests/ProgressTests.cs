@@ -8,7 +8,7 @@ public class ProgressTests
     {
         Play.Run("runZhuangTaiStr=1_0_0_0_0_0_49990_0_0_0");
         Play.Do("wait 1.5");
-        Play.AtRunner(RunPoolingSystem.Instance.inObjsShuZu[0].insObjs[0]);
+        Play.Ring();
         Play.Do("wait 4");
         Assert.Equal("1_0_0_0_0_0_0_0_0_0_0_0_0_0_0_0", PlayerPrefs.GetString("tiaoZhanJudge"));
         Assert.Equal(2, PlayerPrefs.GetInt("beishu_CunChu_Num"));
@@ -26,7 +26,7 @@ public class ProgressTests
         Play.Run();
         ObstaclIns.Instance.xiandouInNow.Add(Play.AtRunner(RunPoolingSystem.Instance.zuanshiObj));
         Play.Do("wait 0.1");
-        Play.AtRunner(RunPoolingSystem.Instance.inObjsShuZu[0].insObjs[0]);
+        Play.Ring();
         Play.Do("wait 4");
         Host.Load(2);
         Play.Do("wait 0.1", "click UI/Menu/Shop", "wait 0.5");
@@ -40,8 +40,7 @@ public class ProgressTests
     [Fact]
     public void AStoryStageShowsItsMissionIsWonAndUnlocksTheNextStage()
     {
-        Play.Level(2);
-        Play.Do("wait 0.1", "click UI/Menu/Story", "wait 0.5");
+        Play.Open("Story");
         Assert.False(Play.Shown("UI/Menu"));
         Play.Do("click UI/Story/Stages/1");
         Assert.False(Play.Shown("UI/Story/Task"));

@@ -51,9 +51,7 @@ public class RemoteTests
     public void XOnTheReviveObjectRevives()
     {
         Play.Run();
-        GameObject ring = Play.AtRunner(RunPoolingSystem.Instance.inObjsShuZu[0].insObjs[0]);
-        Play.Do("wait 0.1");
-        RunPoolingSystem.Instance.RemoveInsObjOutofPool(ring);
+        Play.Ring();
         Assert.Equal("Revive", Remote.pointObj.transform.parent.name);
         Play.Do("remote 99", "wait 0.5");
         Assert.Equal(GameStateControl.GameState.gameRunning, GameStateControl.Instance.mGameState);

@@ -94,7 +94,7 @@ public class RunTests
         Play.Run();
         ObstaclIns.Instance.xiandouInNow.Add(Play.AtRunner(RunPoolingSystem.Instance.zuanshiObj));
         Play.Do("wait 0.1");
-        EndRun();
+        Play.Ring();
         Assert.Equal(GameStateControl.GameState.gameOver, State);
         Assert.True(Play.Shown("UI/Revive"));
         Assert.False(Play.Shown("UI/Pause"));
@@ -113,19 +113,11 @@ public class RunTests
         Assert.Equal("begin", SoundControl.instance.musicSource.clip.name);
     }
 
-    /// <summary>A ring on the runner, taken back to the pool once it has ended the run.</summary>
-    static void EndRun()
-    {
-        GameObject ring = Play.AtRunner(RunPoolingSystem.Instance.inObjsShuZu[ShijiDate.instance.shijieNow].insObjs[0]);
-        Play.Do("wait 0.1");
-        RunPoolingSystem.Instance.RemoveInsObjOutofPool(ring);
-    }
-
     [Fact]
     public void ReviveSpendsADiamondAndTheRunGoesOn()
     {
         Play.Run();
-        EndRun();
+        Play.Ring();
         float mishu = FenshuData.instance.this_Mishu;
         Play.Do("click UI/Revive", "wait 0.5");
         Assert.Equal(GameStateControl.GameState.gameRunning, State);
@@ -141,7 +133,7 @@ public class RunTests
     public void ReviveWithoutDiamondsFreezesTimeUntilTheBuyPromptCloses()
     {
         Play.Run("zuanshiCost=0");
-        EndRun();
+        Play.Ring();
         Play.Do("click UI/Revive", "wait 0.5");
         Assert.Equal(0, Time.timeScale);
         Assert.Equal(GameStateControl.GameState.buyZuanShiWhenGameOver, State);
@@ -160,13 +152,13 @@ public class RunTests
     public void TheEndScreenReplaysGoesBackToTheMenuAndTheExitDialogQuits()
     {
         Play.Run();
-        EndRun();
+        Play.Ring();
         Play.Do("wait 4", "click UI/Over/Replay", "wait 0.5");
         Assert.Equal(GameStateControl.GameState.gameRunning, State);
         Assert.True(Play.Shown("UI/Run"));
         Assert.False(Play.Shown("UI/Over"));
         Assert.Equal(0, FenshuData.instance.this_Mishu / 10);
-        EndRun();
+        Play.Ring();
         Play.Do("wait 4", "click UI/Over/Menu", "wait 0.5");
         Assert.True(Play.Shown("UI/Menu"));
         Assert.Equal(GameStateControl.GameState.gameBegin, State);

@@ -6,8 +6,8 @@ public class SettingsTests
     [Fact]
     public void TiltChosenInSettingsSteersTheNextRunWithItsSensitivityAndTheVolumeFollowsTheSlider()
     {
-        Play.Level(2);
-        Play.Do("wait 0.1", "click UI/Menu/Settings", "wait 0.5", "click UI/Settings/Touch");
+        Play.Open("Settings");
+        Play.Do("click UI/Settings/Touch");
         Assert.Equal(1, PlayerPrefs.GetInt("control_CunChu_Num"));
         Assert.False(Play.Shown("UI/Settings/Sensitivity"));
         Play.Do("click UI/Settings/Tilt");

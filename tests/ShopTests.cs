@@ -3,11 +3,9 @@ using Xunit;
 
 public class ShopTests
 {
-    /// <summary>Level 2 with the given bean total saved, and the shop opened from the menu.</summary>
     static void OpenShop(int beans)
     {
-        Play.Level(2, "xiandouCost=" + beans);
-        Play.Do("wait 0.1", "click UI/Menu/Shop", "wait 0.5");
+        Play.Open("Shop", "xiandouCost=" + beans);
         Assert.True(Play.Shown("UI/Shop"));
     }
 

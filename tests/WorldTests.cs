@@ -6,8 +6,8 @@ public class WorldTests
     [Fact]
     public void EachWorldEndsAtItsThresholdAndTheLastWrapsBackToWorldZero()
     {
-        Play.Level(2, "shijieJieSuo=5", "control_CunChu_Num=1");
-        Play.Do("wait 0.1", "click UI/Menu/Story", "wait 0.5", "click UI/Story/Stages/0", "wait 0.5", "click UI/Story/Task/Go", "wait 0.5");
+        Play.Open("Story", "shijieJieSuo=5", "control_CunChu_Num=1");
+        Play.Do("click UI/Story/Stages/0", "wait 0.5", "click UI/Story/Task/Go", "wait 0.5");
         Assert.Equal("shijie0", SoundControl.instance.musicSource.clip.name);
         for (int next = 1; next <= 6; next++)
         {
