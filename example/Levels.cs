@@ -434,6 +434,8 @@ public static class Levels
         GameObject pointer2 = Obj("Pointer2", ui);
         pointer2.AddComponent<UISprite>();
 
+        // Built last, so that its Update comes after PathControl's: a stick turn it sets is read in
+        // the next frame that has no physics step, and it clears tilt and touch turns once they are used.
         GameObject remote = Obj("Controller");
         controller control = remote.AddComponent<controller>();
         remote.AddComponent<NibiruPay>();

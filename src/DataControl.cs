@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// PlayerPrefs key names and their defaults, and the item counts that DaojuDate fills.
 /// </summary>
