@@ -198,12 +198,18 @@ namespace UnityEngine
             if (s != null) colliders.Add(s);
             if (b == null) return;
             behaviours.Add(b);
-            if (loading == 0 && c.gameObject.active)
+            if (loading == 0 && c.gameObject.active) Wake(b);
+        }
+
+        /// <summary>Awake the first time, then OnEnable while the behaviour is enabled and still active.</summary>
+        static void Wake(MonoBehaviour b)
+        {
+            if (!b.awake)
             {
                 b.awake = true;
                 Call(b, "Awake");
-                if (b.enabled && c.gameObject.active) Call(b, "OnEnable");
             }
+            if (b.enabled && b.gameObject.active) Call(b, "OnEnable");
         }
 
         /// <summary>
@@ -217,15 +223,7 @@ namespace UnityEngine
             {
                 MonoBehaviour b = c as MonoBehaviour;
                 if (b == null || go.active != on) continue;
-                if (on)
-                {
-                    if (!b.awake)
-                    {
-                        b.awake = true;
-                        Call(b, "Awake");
-                    }
-                    if (b.enabled && go.active) Call(b, "OnEnable");
-                }
+                if (on) Wake(b);
                 else if (b.awake && b.enabled)
                 {
                     coroutines.RemoveAll(p => p.owner == b);
