@@ -264,7 +264,7 @@ public static class Levels
         containu.fanhuiButton = Button("Back", pausePanel);
         guiPause.pauseButton = pausePanel;
 
-        // The shop, all its sections shown while it is open.
+        // The shop, whose tabs show one section at a time, the items first.
         GameObject shop = Obj("Shop", ui, false);
         TabControl tabs = shop.AddComponent<TabControl>();
         tabs.tabButtons = Row(Obj("Tabs", shop), 6, true);
@@ -332,6 +332,13 @@ public static class Levels
         achievementShow.iconOfWoner = new GameObject[16];
         for (int i = 0; i < 16; i++) achievementShow.iconOfWoner[i] = Obj("Won", achievementRows[i], false);
         GameObject[] sections = { itemShop, packs, skills, worlds, status, achievements };
+        for (int i = 0; i < 6; i++)
+        {
+            ShopTab tab = tabs.tabButtons[i].AddComponent<ShopTab>();
+            tab.sections = sections;
+            tab.index = i;
+            sections[i].SetActive(i == 0);
+        }
 
         // The notice that beans or diamonds are short.
         GameObject notEnough = Obj("NotEnough", ui, false);
@@ -467,5 +474,17 @@ public static class Levels
         control.meiyouButton = notice.button;
         control.daojuObjSelfActive = sections;
         control.mUIPanelRaw = new[] { itemPanel, skillPanel };
+    }
+}
+
+/// <summary>A shop tab, as the scene's NGUI toggles were: a click shows its section and hides the other five.</summary>
+public class ShopTab : MonoBehaviour
+{
+    public GameObject[] sections;
+    public int index;
+
+    void OnClick()
+    {
+        for (int i = 0; i < sections.Length; i++) sections[i].SetActive(i == index);
     }
 }

@@ -21,7 +21,7 @@ public static class Program
         if (Host.quitting) Console.WriteLine("quit");
     }
 
-    /// <summary>Runs one command: click, key, hold, tilt, touch, untouch, remote, stick, wait or show.</summary>
+    /// <summary>Runs one command: click, key, hold, tilt, touch, untouch, remote, stick, wait, drag or show.</summary>
     public static void Run(string line)
     {
         string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -62,8 +62,18 @@ public static class Program
             case "wait":
                 Wait(Number(words[1]));
                 break;
+            case "drag":
+                GameObject knob = Find(words[1]);
+                UISlider slider = knob != null && knob.active ? knob.GetComponent<UISlider>() : null;
+                UIScrollBar bar = knob != null && knob.active ? knob.GetComponent<UIScrollBar>() : null;
+                if (slider != null) slider.value = Number(words[2]);
+                else if (bar != null) bar.value = Number(words[2]);
+                else Console.WriteLine("nothing to drag at " + words[1]);
+                Wait(FrameSeconds);
+                break;
             case "show":
-                Show();
+                if (words.Length > 1) Show(words[1]);
+                else Show();
                 break;
             default:
                 Console.WriteLine("unknown command: " + words[0]);
@@ -116,7 +126,7 @@ public static class Program
         foreach (var pair in new List<KeyValuePair<string, GameObject>>(Active(Host.Roots(), ""))) pair.Value.SendMessage(message, value);
     }
 
-    /// <summary>The screen: level, each active label, the active objects under each root, fog, music and the runner.</summary>
+    /// <summary>The screen: level, each active label, the active objects under each root, the runner, fog, music and volume.</summary>
     static void Show()
     {
         Console.WriteLine("level " + Application.loadedLevel);
@@ -141,8 +151,32 @@ public static class Program
         }
         foreach (var pair in counts)
             Console.WriteLine("  " + pair.Key + (pair.Value > 1 ? " x" + pair.Value : "") + under[pair.Key]);
-        Console.WriteLine("  fog " + (RenderSettings.fog ? "on" : "off") + ", music " + music);
         GameObject runner = GameObject.FindWithTag("PlayerRun");
         if (runner != null) Console.WriteLine("  runner at " + runner.transform.position);
+        Console.WriteLine("  fog " + (RenderSettings.fog ? "on" : "off") + ", music " + music + ", volume " + AudioListener.volume);
+    }
+
+    /// <summary>Every active object under the path, with its label's text, sprite and colour, slider's or scroll bar's value.</summary>
+    static void Show(string path)
+    {
+        GameObject top = Find(path);
+        if (top == null || !top.active)
+        {
+            Console.WriteLine("nothing to show at " + path);
+            return;
+        }
+        foreach (var pair in Active(new[] { top }, path.Substring(0, path.LastIndexOf('/') + 1)))
+        {
+            string line = "  " + pair.Key;
+            UILabel label = pair.Value.GetComponent<UILabel>();
+            UISprite sprite = pair.Value.GetComponent<UISprite>();
+            UISlider slider = pair.Value.GetComponent<UISlider>();
+            UIScrollBar bar = pair.Value.GetComponent<UIScrollBar>();
+            if (label != null) line += ": " + label.text;
+            if (sprite != null) line += ", sprite " + sprite.spriteName + " " + sprite.color;
+            if (slider != null) line += ", value " + slider.value;
+            if (bar != null) line += ", value " + bar.value;
+            Console.WriteLine(line);
+        }
     }
 }

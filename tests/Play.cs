@@ -55,6 +55,17 @@ public static class Play
         foreach (string command in commands) Program.Run(command);
     }
 
+    /// <summary>What the commands print.</summary>
+    public static string Printed(params string[] commands)
+    {
+        System.IO.TextWriter console = System.Console.Out;
+        var printed = new System.IO.StringWriter();
+        System.Console.SetOut(printed);
+        Do(commands);
+        System.Console.SetOut(console);
+        return printed.ToString();
+    }
+
     public static string Text(string path)
     {
         return Program.Find(path).GetComponent<UILabel>().text;

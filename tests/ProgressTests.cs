@@ -15,9 +15,10 @@ public class ProgressTests
         ChengJiuDate.instance.JudgeDate();
         Assert.Equal(2, PlayerPrefs.GetInt("beishu_CunChu_Num"));
         Host.Load(2);
-        Play.Do("wait 0.1", "click UI/Menu/Shop", "wait 0.5");
-        Assert.True(Play.Shown("UI/Shop/Achievements/0/Won"));
-        Assert.False(Play.Shown("UI/Shop/Achievements/1/Won"));
+        Play.Do("wait 0.1", "click UI/Menu/Shop", "wait 0.5", "click UI/Shop/Tabs/5");
+        string shown = Play.Printed("show UI/Shop/Achievements");
+        Assert.Contains("UI/Shop/Achievements/0/Won", shown);
+        Assert.DoesNotContain("UI/Shop/Achievements/1/Won", shown);
     }
 
     [Fact]
@@ -29,7 +30,7 @@ public class ProgressTests
         Play.Ring();
         Play.Do("wait 4");
         Host.Load(2);
-        Play.Do("wait 0.1", "click UI/Menu/Shop", "wait 0.5");
+        Play.Do("wait 0.1", "click UI/Menu/Shop", "wait 0.5", "click UI/Shop/Tabs/4");
         Assert.Equal("1", Play.Text("UI/Shop/Status/0/Value"));
         Assert.Equal("1", Play.Text("UI/Shop/Status/3/Value"));
         Assert.Equal("1", Play.Text("UI/Shop/Status/5/Value"));

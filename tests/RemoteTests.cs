@@ -11,8 +11,7 @@ public class RemoteTests
         Play.Level(2, "xiandouCost=10000");
         Play.Do("wait 0.1");
         Assert.Equal("Begin", Remote.pointObj.transform.parent.name);
-        Play.Do("remote 22");
-        Assert.Equal("Shop", Remote.pointObj.transform.parent.name);
+        Assert.Contains("UI/Menu/Shop/Pointer", Play.Printed("remote 22", "show UI"));
         Play.Do("remote 99", "wait 0.5");
         Assert.True(Play.Shown("UI/Shop"));
         Play.Do("remote 20");

@@ -33,19 +33,34 @@ public class ShopTests
     }
 
     [Fact]
+    public void ATabBringsBackASectionTheLotterysNoticeHidAndHidesTheOthers()
+    {
+        Play.Open("Lottery", "xiandouCost=1500", "zuanshiCost=0");
+        Play.Do("click UI/Lottery/BuyWithDiamonds", "wait 0.2", "click UI/NotEnough/Back", "wait 0.5");
+        Assert.True(Play.Shown("UI/Shop"));
+        Assert.False(Play.Shown("UI/Shop/Items"));
+        Play.Do("click UI/Shop/Tabs/0", "click UI/Shop/Items/5");
+        Assert.Equal("1", Play.Text("UI/Shop/Items/5/Count"));
+        Play.Do("click UI/Shop/Tabs/1");
+        Assert.True(Play.Shown("UI/Shop/Packs"));
+        Assert.False(Play.Shown("UI/Shop/Items"));
+    }
+
+    [Fact]
     public void ASkillUpgradeRefusesABalanceEqualToItsCost()
     {
         OpenShop(5000);
-        Play.Do("click UI/Shop/Skills/Skill0/0");
+        Play.Do("click UI/Shop/Tabs/2", "click UI/Shop/Skills/Skill0/0");
         Assert.Equal(0, JiNengDate.instance.rightNowJiNengDengji[0]);
         Assert.True(Play.Shown("UI/NotEnough"));
 
         OpenShop(5001);
-        Play.Do("click UI/Shop/Skills/Skill0/0");
+        Play.Do("click UI/Shop/Tabs/2", "click UI/Shop/Skills/Skill0/0");
         Assert.Equal(1, PlayerPrefs.GetInt("ShuangBeiXianDou"));
         Assert.Equal(1, PlayerPrefs.GetInt("xiandouCost"));
-        Assert.Equal("jinengfront", Program.Find("UI/Shop/Skills/Skill0/Level0").GetComponent<UISprite>().spriteName);
-        Assert.Equal("jinengBG", Program.Find("UI/Shop/Skills/Skill0/Level1").GetComponent<UISprite>().spriteName);
+        string shown = Play.Printed("show UI/Shop/Skills");
+        Assert.Contains("UI/Shop/Skills/Skill0/Level0, sprite jinengfront", shown);
+        Assert.Contains("UI/Shop/Skills/Skill0/Level1, sprite jinengBG", shown);
         Assert.Equal("10000", Play.Text("UI/Shop/Skills/Skill0/Cost"));
     }
 
@@ -53,7 +68,7 @@ public class ShopTests
     public void WorldsAreBoughtOnlyInOrder()
     {
         OpenShop(200000);
-        Play.Do("click UI/Shop/Worlds/World2/1");
+        Play.Do("click UI/Shop/Tabs/3", "click UI/Shop/Worlds/World2/1");
         Assert.Equal(0, ShijiDate.instance.jiesuoShiJieNum);
         Play.Do("click UI/Shop/Worlds/World1/0");
         Assert.Equal(1, PlayerPrefs.GetInt("shijieJieSuo"));
@@ -70,12 +85,8 @@ public class ShopTests
     public void APackBoughtWithTheRemoteAsksNibiruAndStaysUnpaid()
     {
         OpenShop(3000);
-        System.IO.TextWriter console = System.Console.Out;
-        var printed = new System.IO.StringWriter();
-        System.Console.SetOut(printed);
-        Play.Do("remote 22", "remote 20", "remote 97");
-        System.Console.SetOut(console);
-        Assert.Contains("starPaymentProcess", printed.ToString());
+        Assert.Contains("starPaymentProcess", Play.Printed("remote 22", "remote 99", "remote 20", "remote 97"));
+        Assert.True(Play.Shown("UI/Shop/Packs"));
         Assert.Equal(1, NibiruPay.buyIndex);
         Assert.Equal(5, DataCost.instance.all_ZuanShi_Num);
         Assert.Equal(3000, DataCost.instance.all_XianDou_Num);

@@ -70,6 +70,7 @@ namespace UnityEngine
         public static Color white { get { return new Color(1, 1, 1, 1); } }
         public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1); } }
         public static Color black { get { return new Color(0, 0, 0, 1); } }
+        public override string ToString() { return "RGBA(" + r.ToString("0.00") + ", " + g.ToString("0.00") + ", " + b.ToString("0.00") + ", " + a.ToString("0.00") + ")"; }
     }
 
     public static class Mathf
