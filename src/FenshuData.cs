@@ -169,9 +169,9 @@ public class FenshuData : MonoBehaviour {
 			// Distance is running seconds times 10 plus two bonuses; revive time is excluded, e.g.
 			// 30 s elapsed with 5 s reviving gives 250.
 			this_Mishu = daojuPaoMinShuTemp+ daojuMiShuTemp +(int)((Time.time - timeBeginRun - fuhuoTimeTotal) * mutiplyNum);
-			// Only distance is multiplied; the score bonus is added flat, e.g. 250 distance at
-			// multiplier 3 with 40 bonus gives 790.
-			this_Fenshu = daojuFenshuTemp + this_Mishu * beishu; 
+			// Only distance is multiplied, by the multiplier plus skill 2's level; the score bonus is
+			// added flat, e.g. 250 distance at multiplier 3, skill 2 at level 0, with 40 bonus gives 790.
+			this_Fenshu = daojuFenshuTemp + this_Mishu * (beishu + JiNengDate.instance.rightNowJiNengDengji[2]); 
             fenshuUI.text = this_Fenshu.ToString();
             mishuUI.text = this_Mishu.ToString();
         }

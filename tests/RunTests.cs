@@ -41,13 +41,16 @@ public class RunTests
     [Fact]
     public void DistanceAndScoreGrowWithTimeAndTheScoreIsMultiplied()
     {
-        Play.Run("beishu_CunChu_Num=3");
-        ObstaclIns.Instance.showTengMan = false;
-        Play.Do("wait 10");
-        int mishu = FenshuData.instance.this_Mishu;
-        Assert.InRange(mishu, 98, 103);
-        Assert.Equal(mishu.ToString(), Play.Text("UI/Run/Distance"));
-        Assert.Equal((mishu * 3).ToString(), Play.Text("UI/Run/Score"));
+        foreach (string[] saved in new[] { new[] { "beishu_CunChu_Num=3", "ChaoJiXingXing=0" }, new[] { "beishu_CunChu_Num=1", "ChaoJiXingXing=2" } })
+        {
+            Play.Run(saved);
+            ObstaclIns.Instance.showTengMan = false;
+            Play.Do("wait 10");
+            int mishu = FenshuData.instance.this_Mishu;
+            Assert.InRange(mishu, 98, 103);
+            Assert.Equal(mishu.ToString(), Play.Text("UI/Run/Distance"));
+            Assert.Equal((mishu * 3).ToString(), Play.Text("UI/Run/Score"));
+        }
     }
 
     [Fact]
