@@ -29,8 +29,8 @@ public static class Program
         switch (words[0])
         {
             case "click":
-                GameObject target = Find(words[1]);
-                if (target == null || !target.active || target.collider == null || !target.collider.enabled)
+                GameObject target = FindActive(words[1]);
+                if (target == null || target.collider == null || !target.collider.enabled)
                     Console.WriteLine("nothing to click at " + words[1]);
                 else
                     target.SendMessage("OnClick");
@@ -63,9 +63,9 @@ public static class Program
                 Wait(Number(words[1]));
                 break;
             case "drag":
-                GameObject knob = Find(words[1]);
-                UISlider slider = knob != null && knob.active ? knob.GetComponent<UISlider>() : null;
-                UIScrollBar bar = knob != null && knob.active ? knob.GetComponent<UIScrollBar>() : null;
+                GameObject knob = FindActive(words[1]);
+                UISlider slider = knob?.GetComponent<UISlider>();
+                UIScrollBar bar = knob?.GetComponent<UIScrollBar>();
                 if (slider != null) slider.value = Number(words[2]);
                 else if (bar != null) bar.value = Number(words[2]);
                 else Console.WriteLine("nothing to drag at " + words[1]);
@@ -108,6 +108,13 @@ public static class Program
             level = Host.Children(found);
         }
         return found;
+    }
+
+    /// <summary>The object at the path if it is active in the hierarchy, else null.</summary>
+    static GameObject FindActive(string path)
+    {
+        GameObject found = Find(path);
+        return found != null && found.active ? found : null;
     }
 
     /// <summary>Every object active in the hierarchy, each after its parent, with its path.</summary>
@@ -159,8 +166,8 @@ public static class Program
     /// <summary>Every active object under the path, with its label's text, sprite and colour, slider's or scroll bar's value.</summary>
     static void Show(string path)
     {
-        GameObject top = Find(path);
-        if (top == null || !top.active)
+        GameObject top = FindActive(path);
+        if (top == null)
         {
             Console.WriteLine("nothing to show at " + path);
             return;
