@@ -73,14 +73,17 @@ public abstract class UITweener : MonoBehaviour
     float duration, elapsed;
     bool running;
 
-    protected void Play(Vector3 start, Vector3 end, float seconds)
+    /// <summary>Moves the object's value to the target; a new Begin on the object replaces the old one.</summary>
+    protected static T Begin<T>(GameObject go, float seconds, Vector3 end) where T : UITweener, new()
     {
-        from = start;
-        to = end;
-        duration = seconds;
-        elapsed = 0;
-        running = true;
-        if (seconds <= 0) Update();
+        T tween = go.GetComponent<T>() ?? go.AddComponent<T>();
+        tween.from = tween.value;
+        tween.to = end;
+        tween.duration = seconds;
+        tween.elapsed = 0;
+        tween.running = true;
+        if (seconds <= 0) tween.Update();
+        return tween;
     }
 
     protected void Update()
@@ -88,34 +91,23 @@ public abstract class UITweener : MonoBehaviour
         if (!running) return;
         elapsed += Host.frameSeconds;
         float t = duration <= 0 ? 1 : Mathf.Min(elapsed / duration, 1);
-        Apply(Vector3.Lerp(from, to, t));
+        value = Vector3.Lerp(from, to, t);
         if (t >= 1) running = false;
     }
 
-    protected abstract void Apply(Vector3 value);
+    protected abstract Vector3 value { get; set; }
 }
 
 public class TweenPosition : UITweener
 {
-    /// <summary>Moves the object's local position there; a new Begin on the object replaces the old one.</summary>
-    public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)
-    {
-        TweenPosition tween = go.GetComponent<TweenPosition>() ?? go.AddComponent<TweenPosition>();
-        tween.Play(go.transform.localPosition, pos, duration);
-        return tween;
-    }
+    public static TweenPosition Begin(GameObject go, float duration, Vector3 pos) { return Begin<TweenPosition>(go, duration, pos); }
 
-    protected override void Apply(Vector3 value) { transform.localPosition = value; }
+    protected override Vector3 value { get { return transform.localPosition; } set { transform.localPosition = value; } }
 }
 
 public class TweenScale : UITweener
 {
-    public static TweenScale Begin(GameObject go, float duration, Vector3 scale)
-    {
-        TweenScale tween = go.GetComponent<TweenScale>() ?? go.AddComponent<TweenScale>();
-        tween.Play(go.transform.localScale, scale, duration);
-        return tween;
-    }
+    public static TweenScale Begin(GameObject go, float duration, Vector3 scale) { return Begin<TweenScale>(go, duration, scale); }
 
-    protected override void Apply(Vector3 value) { transform.localScale = value; }
+    protected override Vector3 value { get { return transform.localScale; } set { transform.localScale = value; } }
 }
