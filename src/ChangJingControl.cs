@@ -288,11 +288,22 @@ public class ChangJingControl : MonoBehaviour {
 		   }
 		}
 	}
+	/// <summary>
+	/// A new run starts from distance 0, so the thresholds, the last world's distance and the
+	/// count of worlds passed start over as Start set them.
+	/// </summary>
+	public void BeginClearThisDate()
+	{
+		jiesuoMishuAlready=new int[]{2400,4800,7200,9600,12000,14400};
+		lastWorldMiShu=0;
+		ShijiDate.instance.runShijieAll=0;
+	}
 	void JieSuoNextWorld()
 	{
 	    // The unlocked world starts where the current threshold was, so the progress bar restarts
-	    // from zero.
+	    // from zero; the world left ends 14400 further on in its next lap, as in Update.
 	    lastWorldMiShu=jiesuoMishuAlready[ShijiDate.instance.shijieNow];
+		jiesuoMishuAlready[ShijiDate.instance.shijieNow]+=14400;
 		ShijiDate.instance.jiesuoShiJieNum++;
 		ShijiDate.instance.shijieNow=ShijiDate.instance.jiesuoShiJieNum;
 		ShijiDate.instance.SaveDate(ShijiDate.instance.jiesuoShiJieNum);

@@ -15,10 +15,11 @@ public class ChangeSround : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// At the start of a run.
+	/// At the start of a run, whose worlds start over from the first thresholds.
 	/// </summary>
 	public void BeginChangeAllSround (int shijie)
 	{
+		ChangJingControl.instance.BeginClearThisDate ();
 		ChangeAllSround (shijie);
 	}
 

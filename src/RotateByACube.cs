@@ -14,7 +14,7 @@ public class RotateByACube : MonoBehaviour
         {
             rot+=3;
             temp = Instantiate(obj, obj.transform.position, Quaternion.identity) as GameObject;
-            temp.transform.RotateAroundLocal(obj.transform.forward, rot);
+            temp.transform.RotateAroundLocal(obj.transform.forward, rot * Mathf.Deg2Rad);
         }
     }
 }

@@ -154,7 +154,7 @@ public class TaskControl : MonoBehaviour
                 }
                 break;
             case 10:
-                if (FenshuData.instance.this_Mishu >= 1000)
+                if (FenshuData.instance.this_Mishu >= 1500)
                 {
                     GameWon();
                 }
@@ -166,7 +166,7 @@ public class TaskControl : MonoBehaviour
                 }
                 break;
             case 12:
-                if (DataCost.instance.this_ZuanShi_Num >= 5)
+                if (DataCost.instance.this_ZuanShi_Num >= 3)
                 {
                     GameWon();
                 }

@@ -48,6 +48,7 @@ public class UIChouJiangButtonControl : MonoBehaviour {
 	void ButtonClick(GameObject button){
 		if(ChuiZiDate.instance.chuiZiNum > 0){
             int index = int.Parse(button.name);
+            if(chuiziAnim[index].activeSelf) return;  //这个金蛋正在被砸开。
             iTween.ShakePosition(jinDanButtons[index], tempVec, 0.5f);
             ChuiZiDate.instance.chuiZiNum--;
             ChuiZiDate.instance.SaveDate();

@@ -41,16 +41,15 @@ public class UIJinengShow : MonoBehaviour {
         //道具之一,一直在使用的过程中是不能使用的。
         if (int.Parse(DataControl.GetInstance().daojuDataShuZu[tempIndex]) > 0)
         {
-            DataControl.GetInstance().daojuDataShuZu[tempIndex] = (int.Parse(DataControl.GetInstance().daojuDataShuZu[tempIndex]) - 1).ToString();
-            DaojuDate.instance.SetDateNum();
-            GetDate();
-
             MoveUp(tempIndex);  //回到最初的位置
 
             if (JiNengShow.instance.jinengShow[tempIndex])
             {
                 return;
             }
+            DataControl.GetInstance().daojuDataShuZu[tempIndex] = (int.Parse(DataControl.GetInstance().daojuDataShuZu[tempIndex]) - 1).ToString();
+            DaojuDate.instance.SetDateNum();
+            GetDate();
             switch (tempIndex)
             {
                 case 0:  //减速丹。
@@ -89,7 +88,7 @@ public class UIJinengShow : MonoBehaviour {
             {
                 if (jinengShowBool[i])
                 {
-                    TweenPosition.Begin(jinnengShowButtons[tempIndex], 0.5f, jinengShowPos[posIndex]);
+                    TweenPosition.Begin(jinnengShowButtons[i], 0.5f, jinengShowPos[posIndex]);
                     posIndex++;
                 }
             }

@@ -598,8 +598,7 @@ public class controller : MonoBehaviour {
 			{
 			case KEY_UP:
 				jiangliObjIndex++;
-				// Wraps to 0 and then skips hidden buttons. If no button from the index to the end
-				// is active, the loop runs past the array.
+				// Wraps to 0, also while it skips hidden buttons.
 				if(jiangliObjIndex > maxLengthTypeThree)
 				{
 					 jiangliObjIndex = 0;
@@ -607,6 +606,10 @@ public class controller : MonoBehaviour {
 				while(!jiangliObjButtonList[jiangliObjIndex].activeSelf)
 				{
 					jiangliObjIndex++;
+					if(jiangliObjIndex > maxLengthTypeThree)
+					{
+						 jiangliObjIndex = 0;
+					}
 				}
 				ChangeJinDanIndex();
 				break;
@@ -616,9 +619,9 @@ public class controller : MonoBehaviour {
 				while(!jiangliObjButtonList[jiangliObjIndex].activeSelf)
 				{
 					jiangliObjIndex--;
-					// Going down, when the scan reaches index 0 and that button is hidden, it
-					// jumps to the last button and keeps looking for an active one.
-					if(jiangliObjIndex <= 0 && !jiangliObjButtonList[jiangliObjIndex].activeSelf)
+					// Going down, when the scan passes index 0, it jumps to the last button and
+					// keeps looking for an active one.
+					if(jiangliObjIndex < 0)
 					{
 						jiangliObjIndex = maxLengthTypeThree;
 					}
@@ -631,7 +634,7 @@ public class controller : MonoBehaviour {
 				while(!jiangliObjButtonList[jiangliObjIndex].activeSelf)
 					{
 						jiangliObjIndex--;
-						if(jiangliObjIndex <= 0 && !jiangliObjButtonList[jiangliObjIndex].activeSelf)
+						if(jiangliObjIndex < 0)
 						{
 							jiangliObjIndex = maxLengthTypeThree;
 						}
@@ -647,6 +650,10 @@ public class controller : MonoBehaviour {
 				while(!jiangliObjButtonList[jiangliObjIndex].activeSelf)
 				{
 					jiangliObjIndex++;
+					if(jiangliObjIndex > maxLengthTypeThree)
+					{
+						 jiangliObjIndex = 0;
+					}
 				}
 				ChangeJinDanIndex();
 				break;
@@ -1195,6 +1202,6 @@ public class controller : MonoBehaviour {
 	void InitPanelOffset (int i)//初始化ClipOffset值
 	{
 		mUIPanelRaw[i].clipOffset = clipOffsetRaw[i];			
-		mUIPanelRaw[i].transform.position = transRaw[i];
+		mUIPanelRaw[i].transform.localPosition = transRaw[i];
 	}
 }

@@ -60,7 +60,7 @@ public class controllerOne : MonoBehaviour {
 			{
 				timenow ++;
 				totalCount -- ;
-				if(totalCount <0)
+				if(totalCount <=0)
 				{
 					showingtheinfo = false;
 					totalCount = 0;

@@ -19,9 +19,11 @@ public class ItemTests
     {
         RunWithItems("1_1_1_1_1_0");
         ObstaclIns.Instance.showTengMan = false;
-        Play.Do("click UI/Run/Items/1", "click UI/Run/Items/2", "click UI/Run/Items/4", "wait 1");
+        Play.Do("click UI/Run/Items/4", "click UI/Run/Items/2", "click UI/Run/Items/1", "wait 1");
         Assert.Equal("0", Play.Text("UI/Run/Items/1/Count"));
         Assert.Equal("1_0_0_1_0_0", PlayerPrefs.GetString("daoju_CunChu_Num"));
+        for (int i = 0; i < 3; i++)
+            Assert.Equal(100 * (i + 1), Program.Find("UI/Run/Timers/" + new[] { 1, 2, 4 }[i]).transform.localPosition.x, 1);
         Assert.Equal("18", Play.Text("UI/Run/Timers/1/Seconds"));
         Bean();
         Assert.Equal(2, DataCost.instance.this_XianDou_Num);
@@ -54,8 +56,9 @@ public class ItemTests
     [Fact]
     public void TheShieldAbsorbsOneHit()
     {
-        RunWithItems("0_0_0_0_0_1");
-        Play.Do("click UI/Run/Items/5");
+        RunWithItems("0_0_0_0_0_2");
+        Play.Do("click UI/Run/Items/5", "click UI/Run/Items/5");
+        Assert.Equal("1", Play.Text("UI/Run/Items/5/Count"));
         Play.Ring();
         Assert.Equal(GameStateControl.GameState.gameRunning, GameStateControl.Instance.mGameState);
         Assert.False(JiNengShow.instance.jinengShow[5]);

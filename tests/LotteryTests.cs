@@ -21,7 +21,7 @@ public class LotteryTests
         Assert.Equal("X 2", Play.Text("UI/Lottery/HammerCount"));
         Assert.Equal(2000, PlayerPrefs.GetInt("xiandouCost"));
         Assert.Equal(4, PlayerPrefs.GetInt("zuanshiCost"));
-        Play.Do("click UI/Lottery/Eggs/1", "wait 0.6");
+        Play.Do("click UI/Lottery/Eggs/1", "click UI/Lottery/Eggs/1", "wait 0.6");
         Assert.Equal(1, PlayerPrefs.GetInt("chuiZi_CunChu_Num"));
         Assert.False(Play.Shown("UI/Lottery/Eggs/1"));
         Assert.True(Play.Shown("UI/Lottery/Broken/1"));

@@ -64,4 +64,18 @@ public class ProgressTests
         Assert.True(Program.Find("UI/Story/Stages/1").collider.enabled);
         Assert.False(Program.Find("UI/Story/Stages/2").collider.enabled);
     }
+
+    [Fact]
+    public void StageTwelveIsWonWithTheThreeGemsItsMissionAsksFor()
+    {
+        Play.Open("Story", "maxlevel=12", "control_CunChu_Num=1");
+        Play.Do("click UI/Story/Stages/12", "wait 0.5", "click UI/Story/Task/Go", "wait 0.5");
+        for (int i = 0; i < 3; i++)
+        {
+            ObstaclIns.Instance.xiandouInNow.Add(Play.AtRunner(RunPoolingSystem.Instance.zuanshiObj));
+            Play.Do("wait 0.1");
+        }
+        Assert.Equal(GameStateControl.GameState.gameWon, GameStateControl.Instance.mGameState);
+        Assert.Equal(13, PlayerPrefs.GetInt("maxlevel"));
+    }
 }

@@ -10,6 +10,7 @@ public class RemoteTests
     {
         Play.Level(2, "xiandouCost=10000");
         Play.Do("wait 0.1");
+        Program.Find("UI").transform.position = new Vector3(0, 300, 0);
         Assert.Equal("Begin", Remote.pointObj.transform.parent.name);
         Assert.Contains("UI/Menu/Shop/Pointer", Play.Printed("remote 22", "show UI"));
         Play.Do("remote 99", "wait 0.5");
@@ -18,7 +19,10 @@ public class RemoteTests
         Assert.Equal("1", Remote.pointObj2.transform.parent.name);
         Play.Do("remote 97");
         Assert.Equal("1", Play.Text("UI/Shop/Items/1/Count"));
-        for (int i = 0; i < 6; i++) Play.Do("remote 22");
+        Play.Do("remote 22", "remote 22", "remote 99");
+        Assert.True(Play.Shown("UI/Shop/Skills"));
+        Assert.Equal(Vector3.zero, Program.Find("UI/Shop/Skills").transform.localPosition);
+        for (int i = 0; i < 4; i++) Play.Do("remote 22");
         Assert.Equal("Back", Remote.pointObj.transform.parent.name);
         Play.Do("remote 99", "wait 0.5");
         Assert.False(Play.Shown("UI/Shop"));
@@ -44,6 +48,18 @@ public class RemoteTests
         Assert.False(Play.Shown("UI/Exit"));
         Play.Do("remote 109");
         Assert.True(Play.Shown("UI/Exit"));
+    }
+
+    [Fact]
+    public void OnTheLotteryTheRemoteSkipsASmashedEggAndWrapsPastTheFirst()
+    {
+        Play.Level(2, "chuiZi_CunChu_Num=1");
+        Play.Do("wait 0.1", "remote 22", "remote 22", "remote 99", "wait 0.5", "remote 99", "wait 0.6");
+        Assert.False(Play.Shown("UI/Lottery/Eggs/0"));
+        Play.Do("remote 22", "remote 21");
+        Assert.Equal("Close", Remote.pointObj.transform.parent.name);
+        Play.Do("remote 21");
+        Assert.Equal("Refresh", Remote.pointObj.transform.parent.name);
     }
 
     [Fact]

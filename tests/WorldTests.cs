@@ -27,6 +27,25 @@ public class WorldTests
         Assert.Equal(2400 + 14400, ChangJingControl.instance.jiesuoMishuAlready[0]);
     }
 
+    [Fact]
+    public void AnUnlockRaisesTheWorldLeftForItsNextLapAndAReplayStartsFromTheFirstThresholds()
+    {
+        Play.Run();
+        for (int next = 1; next <= 6; next++)
+        {
+            FenshuData.instance.timeBeginRun -= (2400 * next - FenshuData.instance.this_Mishu) / 10f;
+            Play.Do("wait 0.4");
+            Assert.Equal(next % 6, ShijiDate.instance.shijieNow);
+            Assert.Equal(2400 * next + 14400, ChangJingControl.instance.jiesuoMishuAlready[next - 1]);
+        }
+        Assert.Equal(5, PlayerPrefs.GetInt("shijieJieSuo"));
+        Play.Ring();
+        Play.Do("wait 4", "click UI/Over/Replay", "wait 0.5");
+        Assert.Equal(new[] { 2400, 4800, 7200, 9600, 12000, 14400 }, ChangJingControl.instance.jiesuoMishuAlready);
+        Assert.Equal(600 * (ShijiDate.instance.shijieNow + 1), ChangJingControl.instance.effectShowDis[0]);
+        Assert.Equal(0, ShijiDate.instance.runShijieAll);
+    }
+
     static int Copies(string name, bool activeOnly)
     {
         int n = 0;

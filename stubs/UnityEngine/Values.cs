@@ -75,6 +75,7 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public const float Deg2Rad = System.MathF.PI / 180f;
         public static float Min(float a, float b) { return a < b ? a : b; }
         public static int Min(int a, int b) { return a < b ? a : b; }
         public static float Max(float a, float b) { return a > b ? a : b; }
